@@ -37,6 +37,9 @@ public class C_ManagerDradetec : MonoBehaviour {
 		// ***** PopUps ***** 
 		GetComponentInChildren<C_PopUps>().f_Init();
 
+		// ***** Analitics ***** 
+		GetComponentInChildren<C_GoogleAnalitics>().f_Init(m_idAnalitics, me_fromInstalled, 30);
+
 		// ***** Firebase ***** 
 		C_Firebase.f_Init();
 	}
