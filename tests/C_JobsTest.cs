@@ -52,7 +52,7 @@ public class C_JobsTest
         Assert.Equal(1, PlayerPrefs.GetInt("admob"));
         Assert.Equal(new[] {
             c_ads + "fInit(" + c_activity + ", [ADMOB_INTER_ID_1, ADMOB_INTER_ID_2, ADMOB_INTER_ID_3, ADMOB_INTER_ID_4, ADMOB_INTER_ID_5, ADMOB_INTER_ID_6], 34, [ADMOB_BANNER_ID_1, ADMOB_BANNER_ID_2, ADMOB_BANNER_ID_3, ADMOB_BANNER_ID_4, ADMOB_BANNER_ID_5, ADMOB_BANNER_ID_6], 1)",
-            c_analytics + "fInit(" + c_activity + ", UA-XXXXXXXX-, False, False, Google, 30)",
+            c_analytics + "fInit(" + c_activity + ", UA-XXXXXXXX-, False, False, Google, 30L)",
             c_analytics + "fSendEvent(FormMarket, Google)",
             c_analytics + "fSendEvent(goalGame, enter)" }, C_UnityHost.m_javaCalls);
     }

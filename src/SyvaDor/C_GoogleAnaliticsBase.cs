@@ -94,7 +94,7 @@ namespace SyvaDor{
 		protected static void f_SendItem(string _transactionID, string _tovarName, string _tovarCode, double _price, long _tovarCount, string _codeValute){
 			if (m_isInit){
 				// (String _transactionID, String _tovarName, String _tovarCode, double _price, int _tovarCount, String _codeValute)
-				new AndroidJavaClass ("analytics.AnalyticsY").CallStatic ("fItem", _transactionID, _tovarName, _tovarCode, _price, _tovarCount, _codeValute);
+				new AndroidJavaClass ("analytics.AnalyticsY").CallStatic ("fItem", _transactionID, _tovarName, _tovarCode, _price, (int)_tovarCount, _codeValute);
 			}
 		}
 	

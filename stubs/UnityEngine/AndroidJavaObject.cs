@@ -48,13 +48,14 @@ namespace UnityEngine{
             C_UnityHost.m_javaCalls.Add(call);
         }
 
-        // Arrays are spelled out in brackets.
+        // Arrays are spelled out in brackets. A long ends in L, as in Java, since the Java method is
+        // looked up by the arguments' types and a long parameter is not an int one.
         private static string f_Text(IEnumerable _args)
         {
             List<string> texts = new List<string>();
             foreach (object arg in _args)
             {
-                texts.Add(arg is Array ? "[" + f_Text((Array)arg) + "]" : Convert.ToString(arg, CultureInfo.InvariantCulture));
+                texts.Add(arg is Array ? "[" + f_Text((Array)arg) + "]" : Convert.ToString(arg, CultureInfo.InvariantCulture) + (arg is long ? "L" : ""));
             }
             return string.Join(", ", texts);
         }
