@@ -55,7 +55,7 @@ public class C_ManagerDradetec : MonoBehaviour {
 	public static void f_QuitExit(){
 		// The plugin gets its finish call while the process is still running, before
 		// Application.Quit ends it.
-		C_JavaAds.f_OuitApp();
+		C_JavaAds.f_QuitApp();
         Application.Quit();
 	}
 	// End App Question Player.

@@ -32,7 +32,7 @@ namespace SyvaDor{
         }
 
         // Closed App, Send Analitics.
-        public static void f_OuitApp()
+        public static void f_QuitApp()
         {
             if (m_java != null) { m_java.CallStatic("fFinish"); }
         }
