@@ -54,12 +54,12 @@ namespace SyvaDor{
                 butIsNo = "Continuar";
             }
             
-            mc_this.f_SendJawa(title, mess, butIsYes, butIsNo);
+            mc_this.f_SendJava(title, mess, butIsYes, butIsNo);
 
         }
 
             // Sent PopUps.
-        public void f_SendJawa(string _title, string _mess, string _butOk, string _butNo)
+        public void f_SendJava(string _title, string _mess, string _butOk, string _butNo)
         {
             m_isAppQuitFalse = false;
             new AndroidJavaClass("com.syvador.plugin.C_Popups").CallStatic("fShowDialog", _title, _mess, _butOk, _butNo);
