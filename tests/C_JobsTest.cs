@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of ../shared/JOBS.md, then the rules they rest on, all through the example's scene.
+/// One test a job that the scripts offer, then the rules they rest on, all through the example's scene.
 /// The tests of one class run one at a time; each clears the scripts' and the stand-in's static state.
 /// </summary>
 public class C_JobsTest
